@@ -49,7 +49,7 @@ namespace ATV31ChangeModeType
         /// <summary>
         /// Validate the dialog.
         /// </summary>
-        /// <returns>true : the dialog is valid or false </returns>
+        /// <returns>true : either choice is valid</returns>
         protected override bool ValidateDialog()
         {
             bool value = false;
@@ -57,7 +57,7 @@ namespace ATV31ChangeModeType
             // first slot of Result, where the caller reads the chosen mode.
             if (radioBtnStandard.Checked && ! radioBtnExpert.Checked) value = true;
             (Result as object[])[0] = value;
-            return value;
+            return true;
         }
         #endregion
 

@@ -52,7 +52,7 @@ namespace GUILibraryInterfaces.DialogBox
 				if ((value & DialogBoxStyle.OkButton) != 0)
 				{
 					Button ok = AddButton("OK", ref location);
-					ok.Click += (sender, e) => { ValidateDialog(); DialogResult = DialogResult.OK; };
+					ok.Click += (sender, e) => { if (ValidateDialog()) DialogResult = DialogResult.OK; };
 					AcceptButton = ok;
 				}
 				if ((value & DialogBoxStyle.CancelButton) != 0)

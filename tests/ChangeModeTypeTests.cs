@@ -25,7 +25,8 @@ namespace Tests
 		const string Standard = "radioBtnStandard", Expert = "radioBtnExpert";
 
 		/// <summary>
-		/// Runs what may open the dialog, and answers it: checks the choice, then presses OK or Cancel.
+		/// Runs what may open the dialog, and answers it: checks the choice, then presses OK or Cancel,
+		/// and closes it if it stays open.
 		/// Gives back the radio button checked when it opened, or null when none opened.
 		/// </summary>
 		static string Answer(Action run, string choice, bool ok)
@@ -34,7 +35,8 @@ namespace Tests
 			EventHandler answer = (sender, e) =>
 			{
 				Form dialog = Application.OpenForms["ChangeModeType"];
-				if (checkedAtOpen != null || dialog == null || !dialog.Visible) return;
+				if (dialog == null || !dialog.Visible) return;
+				if (checkedAtOpen != null) { dialog.Close(); return; }
 				checkedAtOpen = ((RadioButton)dialog.Controls[Standard]).Checked ? Standard : Expert;
 				((RadioButton)dialog.Controls[choice]).Checked = true;
 				(ok ? dialog.AcceptButton : dialog.CancelButton).PerformClick();
