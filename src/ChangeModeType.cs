@@ -27,7 +27,7 @@ namespace ATV31ChangeModeType
         //The following readonly field gets the instance of DeviceBrick class casted from the service owner
         readonly SystemDeviceBrick systemDevice;
         FunctionsManagerBrick functionManager;
-        string _DrviveName = "DriveAtv312";
+        string _DriveName = "DriveAtv312";
 		
 		/// <summary>
 		/// Constructor - The service owner is specified
@@ -54,7 +54,7 @@ namespace ATV31ChangeModeType
                 {
                     if (name.EndsWith("31"))
                     {
-                        _DrviveName = "DriveAtv31";
+                        _DriveName = "DriveAtv31";
                         break;
                     }
                 }
@@ -81,7 +81,7 @@ namespace ATV31ChangeModeType
 		{
             SetCurrentDriveInformation();
             //Get configuration value
-            IAttribute IsStandardMode = systemDevice.ParametersManager.GetModel("Topology").GetConfiguration("System_Current").GetSubConfiguration(_DrviveName + "_Current").GetParameter(_DrviveName + "_Identification").GetAttribute(_DrviveName + "_IsStandardMode");
+            IAttribute IsStandardMode = systemDevice.ParametersManager.GetModel("Topology").GetConfiguration("System_Current").GetSubConfiguration(_DriveName + "_Current").GetParameter(_DriveName + "_Identification").GetAttribute(_DriveName + "_IsStandardMode");
             if (IsStandardMode != null )
             {
                 bool boolvalue = false;
@@ -97,7 +97,7 @@ namespace ATV31ChangeModeType
                 {
                     // The current configuration is read but the temp configuration is written.
                     // Choosing the mode already in use changes nothing.
-                    IAttribute paramAttr = systemDevice.ParametersManager.GetModel("Topology").GetConfiguration("System_Temp").GetSubConfiguration(_DrviveName + "_Temp").GetParameter(_DrviveName + "_Identification").GetAttribute(_DrviveName + "_IsStandardMode");
+                    IAttribute paramAttr = systemDevice.ParametersManager.GetModel("Topology").GetConfiguration("System_Temp").GetSubConfiguration(_DriveName + "_Temp").GetParameter(_DriveName + "_Identification").GetAttribute(_DriveName + "_IsStandardMode");
                     if (boolvalue != (bool)objret[0])
                     {
                         if ((bool)objret[0]) paramAttr.ChangeFrom(this, "YES");
