@@ -115,7 +115,7 @@ namespace ATV31ChangeModeType
                         // oscilloscope hidden. Switching to expert does not show them again.
                         if ((bool)objret[0])
                         {
-                            ((Service)this).kernel.ServicesManager.ExecuteInternalService("DeviceView.TabsPanel.ShowTab", new object[] { "System", "ScopeTabPage", false });
+                            kernel.ServicesManager.ExecuteInternalService("DeviceView.TabsPanel.ShowTab", new object[] { "System", "ScopeTabPage", false });
                             systemDevice.functionManager.ChangeFunctionState("SystemFunctions", "Oscilloscope", "Status.hidden", "true");
                         }
                         WaitDialogBox.CloseWaitDialogBox();
