@@ -52,11 +52,9 @@ namespace ATV31ChangeModeType
         /// <returns>true : either choice is valid</returns>
         protected override bool ValidateDialog()
         {
-            bool value = false;
             // Standard counts only when it is checked and expert is not. The flag goes into the
             // first slot of Result, where the caller reads the chosen mode.
-            if (radioBtnStandard.Checked && ! radioBtnExpert.Checked) value = true;
-            (Result as object[])[0] = value;
+            (Result as object[])[0] = radioBtnStandard.Checked && ! radioBtnExpert.Checked;
             return true;
         }
         #endregion
