@@ -84,13 +84,13 @@ namespace ATV31ChangeModeType
             IAttribute IsStandardMode = systemDevice.ParametersManager.GetModel("Topology").GetConfiguration("System_Current").GetSubConfiguration(_DriveName + "_Current").GetParameter(_DriveName + "_Identification").GetAttribute(_DriveName + "_IsStandardMode");
             if (IsStandardMode != null )
             {
-                bool boolvalue = false;
+                bool isStandard = false;
                 // Only "YES", in any case, means standard mode; any other text is treated as
                 // expert.
-                if (IsStandardMode.AsString().Equals("YES", StringComparison.OrdinalIgnoreCase)) boolvalue = true;
+                if (IsStandardMode.AsString().Equals("YES", StringComparison.OrdinalIgnoreCase)) isStandard = true;
 
                 //Launch Change mode dialogbox
-                object[] objret = functionManager.DisplayComplexDialogBox("ChangeModeType", new object[] { boolvalue });
+                object[] objret = functionManager.DisplayComplexDialogBox("ChangeModeType", new object[] { isStandard });
 
                 //Apply Configuration if the chosen value on temp is different from the configuration value
                 if (objret != null && objret[0] is bool)
@@ -98,7 +98,7 @@ namespace ATV31ChangeModeType
                     // The current configuration is read but the temp configuration is written.
                     // Choosing the mode already in use changes nothing.
                     IAttribute paramAttr = systemDevice.ParametersManager.GetModel("Topology").GetConfiguration("System_Temp").GetSubConfiguration(_DriveName + "_Temp").GetParameter(_DriveName + "_Identification").GetAttribute(_DriveName + "_IsStandardMode");
-                    if (boolvalue != (bool)objret[0])
+                    if (isStandard != (bool)objret[0])
                     {
                         if ((bool)objret[0]) paramAttr.ChangeFrom(this, "YES");
                         else paramAttr.ChangeFrom(this, "NO");
